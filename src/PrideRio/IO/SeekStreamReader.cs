@@ -1,0 +1,175 @@
+using System;
+using System.IO;
+using System.Text;
+
+namespace PrideRio.IO
+{
+	/// <summary>
+	/// FileStreamにテキストに特化して行処理を追加したもの
+	/// </summary>
+	public class SeekStreamReader:FileStream
+	{
+		/// <summary>
+		/// ファイルのエンコード
+		/// </summary>
+		Encoding FEncode;
+
+		/// <summary>
+		/// BOMの分だけずらすデータの開始位置
+		/// </summary>
+		int SeekPointOffset;
+
+		/// <summary>
+		/// 改行コード
+		/// </summary>
+		byte[] NewLine;
+
+        /// <summary>
+        /// ファイルの現在位置を取得もしくは設定
+        /// </summary>
+        public long SeekPoint
+		{
+			get
+			{
+				return this.Position;
+			}
+			set
+			{
+				// Positions are absolute from the file start and include any BOM bytes.
+				Seek(value, SeekOrigin.Begin);
+			}
+		}
+
+		/// <summary>
+		/// ファイルの終わりかどうか
+		/// </summary>
+		public bool EndOfStream
+		{
+			get
+			{
+				// True only when the position equals the length.
+				return Position == Length;
+			}
+		}
+
+
+		/// <summary>
+		/// 初期化処理
+		/// </summary>
+		/// <param name="file">ファイルのパス</param>
+		public SeekStreamReader(string file,Encoding encoding) : base(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)
+		{
+			//	エンコードを設定
+			FEncode = encoding;
+			// 改行コードのバイト列を得る
+			NewLine = FEncode.GetBytes (Environment.NewLine);
+
+			// BOMチェック
+			int first = this.ReadByte() << 8;
+			// The first two bytes are read big-endian, and FF FE or FE FF means data starts at
+			// byte 2. For a file under two bytes, ReadByte gives -1, so the value is -1 and the
+			// offset stays 0.
+			first |= this.ReadByte();
+			if ((first == (int)0xfffe) || (first == (int)0xfeff))
+			{
+				// Unicodeならデータのスタートは２バイト先
+				SeekPointOffset = 2;
+			}
+			else
+			{
+				// 違ったら先頭から
+				SeekPointOffset = 0;
+			}
+
+			// スタートへ
+			SeekBegin();
+		}
+
+		/// <summary>
+		/// 先頭に戻る
+		/// </summary>
+		public void SeekBegin() { SeekPoint = SeekPointOffset; }
+
+		/// <summary>
+		/// 指定したが改行かどうか調べるメソッド
+		/// </summary>
+		/// <param name="check"></param>
+		/// <returns></returns>
+		private bool IsNewLine(byte check)
+		{
+			// 改行コードを検索
+			if (check != NewLine[0])
+			{
+				return false;
+			}
+
+			// 現在のファイルポジションを記録
+			long p = this.Position;
+
+			// ここが改行コードらしくなかったかどうか判定する変数
+			bool check2 = true;
+
+			// 次を探す
+			for (int i = 1; i < NewLine.Length; i++)
+			{
+				// The following bytes are only peeked, and Position is restored whatever the
+				// result.
+				int c = this.ReadByte();
+				if ((c == -1) || (c != NewLine[i]))
+				{
+					check2 = false;
+					break;
+				}
+			}
+			this.Position = p;
+			return check2;
+		}
+
+		/// <summary>
+		/// 改行コードか改行コード直近までを読む
+		/// </summary>
+		/// <returns></returns>
+		public string ReadLine()
+		{
+			// At most 256 bytes are returned per call, and a longer line continues on the next
+			// call. After a break, Position skips the rest of it, so with CRLF it moves past the
+			// LF.
+			byte[] retval = new byte[256];
+
+			// 一行分のバイト列を作るのに使う
+			int val5;
+			int i = 0;
+
+			// バイトを読むループ
+			do
+			{
+				// 一バイト読む
+				val5 = ReadByte();
+				// 読むのに失敗したら（ファイル末尾だった。）終わる
+				if (val5 == -1)
+				{
+					break;
+				}
+
+				// 改行記号が現われたかチェック
+				if (IsNewLine((byte)val5))
+				{
+					// 改行だったら戻してから終わる
+					Position += NewLine.Length - 1;
+					break;
+				}
+
+				// 見つけた色を格納して次へ
+				retval[i] = (byte)val5;
+				i++;
+			}
+			// 255バイトに達するのに改行がなかったら終わる
+			while (i < 256);
+
+			// 得られたものを文字列に変換して返す
+			return FEncode.GetString(retval, 0, i);
+		}
+
+	}
+
+}
