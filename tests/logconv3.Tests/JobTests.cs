@@ -58,6 +58,14 @@ namespace logconv3.Tests
 		}
 
 		[Fact]
+		public void CommandsFileGivesLabels()
+		{
+			var conv = new Convert { EnableCommand = true, CommandsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "commands.txt") };
+			Assert.Equal(new[] { "Taro:(手を振る)hi", "Taro:(MN12)(戦いの調べ 4段目)go" },
+				ConvertLog(conv, Record("00000001", "Taro", "/la wave hi"), Record("00000001", "Taro", "/mn12/ci3 4 go")));
+		}
+
+		[Fact]
 		public void NewLinesAreKeptAndIndentedOrRemoved()
 		{
 			string[] log = { Record("00000001", "太郎", "\"line1"), "line2\"" };
