@@ -166,7 +166,7 @@ namespace logconv3
 			{
 				foreach (LogConv.IdData data in idlist)
 				{
-					this.checkedListBoxIdList.Items.Add(string.Format("{0}({1})", data.Id, data.Name), false);
+					this.checkedListBoxIdList.Items.Add(string.Format("{0:D8}({1})", data.Id, data.Name), false);
 				}
 			}
 		}
