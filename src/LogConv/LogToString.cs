@@ -174,12 +174,12 @@ namespace LogConv
 
                 // 改行してもうテキスト処理 ***
                 List<string> lines = new List<string>();
-                // At most three pieces are taken. Text after the third line break is not output.
+                // At most four pieces are taken: the parser allows three line breaks.
                 int linestart = 0;
                 int linecount = 0;
 
                 // 一回の改行は最大３回まで
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < 4; i++)
                 {
                     // 改行コードを探す
                     linecount = log.Text.IndexOf(Environment.NewLine, linestart);
