@@ -33,8 +33,7 @@ namespace logconv3.Tests
 		{
 			string file = WriteLog(lines);
 			Assert.True(conv.DoConvert(file));
-			string text = File.ReadAllText(Path.ChangeExtension(file, ".log"), Encoding.UTF8);
-			return text.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Reverse().Skip(1).Reverse().ToArray();
+			return File.ReadAllLines(Path.ChangeExtension(file, ".log"), Encoding.UTF8);
 		}
 
 		[Fact]
