@@ -80,7 +80,7 @@ namespace LogConv
             }
 
             // 日付チェック
-            if (!Regex.IsMatch(tokens[(int)LogPositions.Date], @"[0-9]{4}-[0-9]{2}-[0-9]{2}T[0-9]{2}:[0-9]{2}:[0-9]{2}"))
+            if (!Regex.IsMatch(tokens[(int)LogPositions.Date], @"^[0-9]{4}-[0-9]{2}-[0-9]{2}T[0-9]{2}:[0-9]{2}:[0-9]{2}"))
             {
                 return false;
             }
@@ -98,7 +98,7 @@ namespace LogConv
             }
 
             // Id
-            if (!Regex.IsMatch(tokens[(int)LogPositions.Id], @"[0-9]{8}"))
+            if (!Regex.IsMatch(tokens[(int)LogPositions.Id], @"^[0-9]{8}$"))
             {
                 return false;
             }
@@ -147,7 +147,7 @@ namespace LogConv
         private MultiLineResult IsMultiLine(string s)
         {
             // テキストが"で始まっていない？
-            if (s[0] != '"') { return MultiLineResult.SingleLine; }
+            if (s.Length < 1 || s[0] != '"') { return MultiLineResult.SingleLine; }
 
             // ""で始まっていれば単一行
             if (Regex.IsMatch(s, "^\"\"")) {return MultiLineResult.SingleLine;}
@@ -173,8 +173,8 @@ namespace LogConv
                 // 行を読む
                 string line = LogFile.ReadLine();
 
-                // 空行無視
-                if (line.Length < 1) continue;
+                // 空行無視（ファイル末尾ならEOF到達の判定へ進む）
+                if (line.Length < 1 && !LogFile.EndOfStream) continue;
 
                 // 次のデータが来たら"は閉じていない
                 if(line.IndexOf('\t') >= 0)
@@ -467,7 +467,7 @@ namespace LogConv
         {
             // Text not starting with '/' is returned unchanged, with the single UnknownOrWithout
             // marker.
-            if (origin[0] != '/')
+            if (origin.Length < 1 || origin[0] != '/')
             {
                 command = new[] { Commands.UnknownOrWithout };
                 text = origin;

@@ -39,8 +39,8 @@ namespace logconv3.Tests
 		[Fact]
 		public void ConvertWritesNameTextLinesOrFailsWithTheLine()
 		{
-			Assert.Equal(new[] { "太郎:こんにちは", "Hanako:yo" },
-				ConvertLog(new Convert(), Record("00000001", "太郎", "こんにちは"), "", Record("00000002", "Hanako", "yo", "PARTY")));
+			Assert.Equal(new[] { "太郎:こんにちは", "Hanako:yo", "Jiro:" },
+				ConvertLog(new Convert(), Record("00000001", "太郎", "こんにちは"), "", Record("00000002", "Hanako", "yo", "PARTY"), Record("00000003", "Jiro", "")));
 
 			var conv = new Convert();
 			string bad = WriteLog(Record("00000001", "Taro", "hi"), "2011-05-01T12:00:00\t2\tPUBLIC");
