@@ -120,7 +120,7 @@ namespace LogConv
 			{
 				// ＩＤリストを探して、あったら新しいリストに加える
 				predid = (x) => { return x == log.Id; };
-				if (Array.Find<int>(idlist, predid) == log.Id)
+				if (Array.Exists<int>(idlist, predid))
 				{
 					newlist.Add(log);
 				}
@@ -197,7 +197,7 @@ namespace LogConv
 			{
 				// ＩＤリストを探して、なかったら新しいリストに加える
 				predid = (x) => { return x == log.Id; };
-				if (Array.Find<int>(idlist, predid) != log.Id)
+				if (!Array.Exists<int>(idlist, predid))
 				{
 					newlist.Add(log);
 				}
