@@ -15,6 +15,11 @@ namespace PrideRio.IO
 		Encoding FEncode;
 
 		/// <summary>
+		/// 256バイトで切れた文字を次の行読みに持ち越すデコーダ
+		/// </summary>
+		Decoder FDecoder;
+
+		/// <summary>
 		/// BOMの分だけずらすデータの開始位置
 		/// </summary>
 		int SeekPointOffset;
@@ -35,8 +40,10 @@ namespace PrideRio.IO
 			}
 			set
 			{
-				// Positions are absolute from the file start and include any BOM bytes.
+				// Positions are absolute from the file start and include any BOM bytes. A character
+				// held over from the last read is dropped.
 				Seek(value, SeekOrigin.Begin);
+				FDecoder.Reset();
 			}
 		}
 
@@ -61,6 +68,7 @@ namespace PrideRio.IO
 		{
 			//	エンコードを設定
 			FEncode = encoding;
+			FDecoder = FEncode.GetDecoder();
 			// 改行コードのバイト列を得る
 			NewLine = FEncode.GetBytes (Environment.NewLine);
 
@@ -133,7 +141,7 @@ namespace PrideRio.IO
 		{
 			// At most 256 bytes are returned per call, and a longer line continues on the next
 			// call. After a break, Position skips the rest of it, so with CRLF it moves past the
-			// LF.
+			// LF. A character cut at the 256th byte is finished by the next call.
 			byte[] retval = new byte[256];
 
 			// 一行分のバイト列を作るのに使う
@@ -167,7 +175,8 @@ namespace PrideRio.IO
 			while (i < 256);
 
 			// 得られたものを文字列に変換して返す
-			return FEncode.GetString(retval, 0, i);
+			char[] chars = new char[FEncode.GetMaxCharCount(i)];
+			return new string(chars, 0, FDecoder.GetChars(retval, 0, i, chars, 0, i < 256));
 		}
 
 	}
