@@ -23,7 +23,7 @@ namespace logconv3
 		/// <summary>
 		/// 複数行を有効にするかどうか
 		/// </summary>
-		public bool EnableNewLien { get; set; }
+		public bool EnableNewLine { get; set; }
 
 		/// <summary>
 		/// ＩＤリストを使うかどうか
@@ -136,7 +136,7 @@ namespace logconv3
 				// 得られた情報をクラスに教える
 				cnv.EnableCommand = this.EnableCommand;
 				cnv.Alignment = this.Alignment;
-				cnv.EnableNewLine = this.EnableNewLien;
+				cnv.EnableNewLine = this.EnableNewLine;
 
 				// AlignmentCount is taken from the filtered list, so padding fits only the names
 				// that are written.

@@ -51,7 +51,7 @@ namespace logconv3
             this.checkedListBoxIdList.Name = "checkedListBoxIdList";
             this.checkedListBoxIdList.Size = new System.Drawing.Size(275, 102);
             this.checkedListBoxIdList.TabIndex = 0;
-            this.checkedListBoxIdList.DragDrop += new System.Windows.Forms.DragEventHandler(this.checkedListBox1_DragDrop);
+            this.checkedListBoxIdList.DragDrop += new System.Windows.Forms.DragEventHandler(this.checkedListBoxIdList_DragDrop);
             this.checkedListBoxIdList.DragEnter += new System.Windows.Forms.DragEventHandler(this.Form1_DragEnter);
             // 
             // labelIdList

@@ -36,7 +36,7 @@ namespace logconv3
 
 			// 各設定の初期化
 			conv.EnableCommand = false;
-			conv.EnableNewLien = false;
+			conv.EnableNewLine = false;
 			conv.OnlyIdList = false;
 			conv.Alignment = LogConv.TextAlignment.None;
             // The relative path is resolved against the process's current directory. If the file
@@ -88,7 +88,7 @@ namespace logconv3
                 foreach (object i in this.checkedListBoxIdList.CheckedItems)
                 {
                     // The first eight characters of each checked item are parsed as the ID, as
-                    // written by checkedListBox1_DragDrop.
+                    // written by checkedListBoxIdList_DragDrop.
                     conv.IdList.Add(int.Parse(i.ToString().Substring(0, 8)));
                 }
             }
@@ -132,7 +132,7 @@ namespace logconv3
 		/// IDs from every dropped file are merged in order of first appearance. The list is
 		/// rebuilt, so earlier check marks are cleared.
 		/// </summary>
-		private void checkedListBox1_DragDrop(object sender, DragEventArgs e)
+		private void checkedListBoxIdList_DragDrop(object sender, DragEventArgs e)
 		{
 			// Ｄ＆Ｄされたファイルを配列で得る
 			string[] tmppath = (string[])e.Data.GetData(DataFormats.FileDrop);
@@ -228,7 +228,7 @@ namespace logconv3
 		private void checkBoxNewLine_CheckedChanged(object sender, EventArgs e)
 		{
 			CheckBox c = (CheckBox)sender;
-			conv.EnableNewLien = c.Checked;
+			conv.EnableNewLine = c.Checked;
 		}
 
 	}

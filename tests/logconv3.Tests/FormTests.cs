@@ -30,7 +30,7 @@ namespace logconv3.Tests
 			using (var form = new Form1())
 			{
 				typeof(Form1).GetMethod("Form1_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-				Drop(form, "checkedListBox1_DragDrop", file);
+				Drop(form, "checkedListBoxIdList_DragDrop", file);
 				var list = (CheckedListBox)Field(form, "checkedListBoxIdList");
 				Assert.Equal("00001234(Hanako)", list.Items[0]);
 				list.SetItemChecked(0, true);

@@ -68,10 +68,10 @@ namespace logconv3.Tests
 		public void NewLinesAreKeptAndIndentedOrRemoved()
 		{
 			string[] log = { Record("00000001", "太郎", "\"line1"), "line2\"" };
-			Assert.Equal(new[] { "太郎:line1", "     line2" }, ConvertLog(new Convert { EnableNewLien = true }, log));
+			Assert.Equal(new[] { "太郎:line1", "     line2" }, ConvertLog(new Convert { EnableNewLine = true }, log));
 			Assert.Equal(new[] { "太郎:line1line2" }, ConvertLog(new Convert(), log));
 			Assert.Equal(new[] { "太郎:a", "     b", "     c", "     d" },
-				ConvertLog(new Convert { EnableNewLien = true }, Record("00000001", "太郎", "\"a"), "b", "c", "d\""));
+				ConvertLog(new Convert { EnableNewLine = true }, Record("00000001", "太郎", "\"a"), "b", "c", "d\""));
 		}
 
 		[Fact]
