@@ -366,12 +366,12 @@ namespace LogConv
         private void ActionCommand(string origin, int com_length, out Commands command, out string text)
         {
             // laコマンドの終端
-            int rebit = origin.IndexOf(' ', com_length);
+            int actionend = origin.IndexOf(' ', com_length);
 
             // action部分を取得
             string action;
 
-            if (rebit == -1)
+            if (actionend == -1)
             {
                 action = origin.Substring(com_length);
             }
@@ -379,9 +379,9 @@ namespace LogConv
             {
                 // Turns the space position into a length. For "/la wave hi" with com_length 4, the
                 // space is at 8, giving a length of 4 and the action "wave".
-                rebit -= com_length;
+                actionend -= com_length;
 
-                action = origin.Substring(com_length, rebit);
+                action = origin.Substring(com_length, actionend);
             }
 
             // actionをコマンドに変換
@@ -474,7 +474,7 @@ namespace LogConv
                 return;
             }
 
-            List<Commands> reffs = new List<Commands>();
+            List<Commands> commandlist = new List<Commands>();
 
             string str = origin;
 
@@ -527,9 +527,9 @@ namespace LogConv
                 if (comm == Commands.UnknownOrWithout)
                 {
                     // 最初の解析ならそのままCommands.UnknownOrWithoutを返す
-                    if (reffs.Count == 0)
+                    if (commandlist.Count == 0)
                     {
-                        reffs.Add(comm);
+                        commandlist.Add(comm);
                     }
 
                     // 未知もしくは解析終了
@@ -537,13 +537,13 @@ namespace LogConv
                 }
                 else
                 {
-                    reffs.Add(comm);
+                    commandlist.Add(comm);
                 }
 
                 str = output;
             }
 
-            command = reffs.ToArray();
+            command = commandlist.ToArray();
             text = str;
         }
 

@@ -176,22 +176,22 @@ namespace LogConv
                 List<string> lines = new List<string>();
                 // At most four pieces are taken: the parser allows three line breaks.
                 int linestart = 0;
-                int linecount = 0;
+                int lineend = 0;
 
                 // 一回の改行は最大３回まで
                 for (int i = 0; i < 4; i++)
                 {
                     // 改行コードを探す
-                    linecount = log.Text.IndexOf(Environment.NewLine, linestart);
+                    lineend = log.Text.IndexOf(Environment.NewLine, linestart);
 
                     // 改行コードがあるならチェック
-                    if (linecount >= 0) // あれば
+                    if (lineend >= 0) // あれば
                     {
                         // 見つかったところまでを文列に入れて
-                        lines.Add(log.Text.Substring(linestart, (linecount - linestart + Environment.NewLine.Length)));
+                        lines.Add(log.Text.Substring(linestart, (lineend - linestart + Environment.NewLine.Length)));
 
                         // 次の純を求める
-                        linestart = linecount + Environment.NewLine.Length;
+                        linestart = lineend + Environment.NewLine.Length;
 
                         // まだ残りがあるなら
                         if (linestart < log.Text.Length)

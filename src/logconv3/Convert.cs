@@ -117,18 +117,18 @@ namespace logconv3
 			bool isDone = true;
 
 			// ログを得るために使うもの
-			LogConv.LogGetResult tmp;
+			LogConv.LogGetResult result;
 			LogConv.LogList loglist;
-			int tmpi;
+			int readline;
 
 			// ログを得る
-			tmp = GetLogList(file, out loglist, out tmpi);
+			result = GetLogList(file, out loglist, out readline);
 			// This is set on every call, so it holds the line of the last file converted, whether
 			// or not it failed.
-			LastReadLine = tmpi;
+			LastReadLine = readline;
 
 			// ログの終端まで読めたら
-			if (tmp == LogConv.LogGetResult.EndOfData)
+			if (result == LogConv.LogGetResult.EndOfData)
 			{
 				// ログを文字列に変換するクラスを作る
 				var cnv = new LogConv.LogToString();

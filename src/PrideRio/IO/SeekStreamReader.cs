@@ -115,7 +115,7 @@ namespace PrideRio.IO
 			long p = this.Position;
 
 			// ここが改行コードらしくなかったかどうか判定する変数
-			bool check2 = true;
+			bool matched = true;
 
 			// 次を探す
 			for (int i = 1; i < NewLine.Length; i++)
@@ -125,12 +125,12 @@ namespace PrideRio.IO
 				int c = this.ReadByte();
 				if ((c == -1) || (c != NewLine[i]))
 				{
-					check2 = false;
+					matched = false;
 					break;
 				}
 			}
 			this.Position = p;
-			return check2;
+			return matched;
 		}
 
 		/// <summary>
@@ -145,22 +145,22 @@ namespace PrideRio.IO
 			byte[] retval = new byte[256];
 
 			// 一行分のバイト列を作るのに使う
-			int val5;
+			int readbyte;
 			int i = 0;
 
 			// バイトを読むループ
 			do
 			{
 				// 一バイト読む
-				val5 = ReadByte();
+				readbyte = ReadByte();
 				// 読むのに失敗したら（ファイル末尾だった。）終わる
-				if (val5 == -1)
+				if (readbyte == -1)
 				{
 					break;
 				}
 
 				// 改行記号が現われたかチェック
-				if (IsNewLine((byte)val5))
+				if (IsNewLine((byte)readbyte))
 				{
 					// 改行だったら戻してから終わる
 					Position += NewLine.Length - 1;
@@ -168,7 +168,7 @@ namespace PrideRio.IO
 				}
 
 				// 見つけた色を格納して次へ
-				retval[i] = (byte)val5;
+				retval[i] = (byte)readbyte;
 				i++;
 			}
 			// 255バイトに達するのに改行がなかったら終わる
