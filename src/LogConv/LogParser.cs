@@ -275,7 +275,7 @@ namespace LogConv
                 {
                     // Maps the number straight onto the enum by offset, so "/mn12" gives MN1 + 11
                     // = MN12. MN1 through MN39 must stay contiguous and in order.
-                    command = (Commands)(int)(Commands.MN1) + (id - 1);
+                    command = Commands.MN1 + (id - 1);
                     text = origin.Substring(len);
                     return;
                 }
@@ -290,7 +290,7 @@ namespace LogConv
 
                 if (1 <= id && id <= 39)
                 {
-                    command = (Commands)(int)(Commands.MN1) + (id - 1);
+                    command = Commands.MN1 + (id - 1);
                     text = origin.Substring(len);
                     return;
                 }
@@ -321,7 +321,7 @@ namespace LogConv
             // The second digit picks the step within the group: "/ci3 4" gives CIN31 + ('4' - '1')
             // = CIN34. This works only while each CINn1..CINn5 group stays five consecutive
             // members in the enum. Group digits other than 1 to 5 fall back to the CIN41 group.
-            command = command + ((int)origin[5] - (int)'1');
+            command = command + (origin[5] - '1');
 
             // Skips the six characters of "/ciN N", so the text begins at the space or character
             // that follows.
@@ -558,9 +558,6 @@ namespace LogConv
 
             // データがあるかチェック
             if (LogFile.EndOfStream) return LogGetResult.EndOfData;
-
-            // ロールバックポイント
-            long defpoint = LogFile.SeekPoint;
 
             // 行を読み込む
             string line   = LogFile.ReadLine();

@@ -81,7 +81,7 @@ namespace LogConv
 			}
             // Exactly 112 lines are required, one per Commands value, indexed by the value's
             // integer. Any other count empties the list so enum names are used.
-            if (CommandText.Count != 112)
+            if (CommandText.Count != (int)Commands.NumberOfCommands)
 			{
 				CommandText.Clear();
 				return false;
@@ -137,7 +137,7 @@ namespace LogConv
 					if (c != Commands.UnknownOrWithout)
 					{
 						retval.Append('(');
-                        if (CommandText.Count == 112)
+                        if (CommandText.Count == (int)Commands.NumberOfCommands)
                         {
                             // The Commands integer value is the line index into the file, 0 to
                             // 111.

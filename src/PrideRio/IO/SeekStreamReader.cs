@@ -78,7 +78,7 @@ namespace PrideRio.IO
 			// byte 2. For a file under two bytes, ReadByte gives -1, so the value is -1 and the
 			// offset stays 0.
 			first |= this.ReadByte();
-			if ((first == (int)0xfffe) || (first == (int)0xfeff))
+			if ((first == 0xfffe) || (first == 0xfeff))
 			{
 				// Unicodeならデータのスタートは２バイト先
 				SeekPointOffset = 2;
