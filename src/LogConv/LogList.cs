@@ -88,7 +88,7 @@ namespace LogConv
 			//  ログを配列から探すのに使う
 			Predicate<IdData> predid;
 
-			// ログを角から
+			// ログを端から
 			foreach (var log in this)
 			{
 				// ＩＤリストを探して、あったら新しいリストに加える
@@ -115,7 +115,7 @@ namespace LogConv
 			//  ログを配列から探すのに使う
 			Predicate<int> predid;
 
-			// ログを角から
+			// ログを端から
 			foreach (var log in this)
 			{
 				// ＩＤリストを探して、あったら新しいリストに加える
@@ -129,7 +129,7 @@ namespace LogConv
 		}
 
 		/// <summary>
-		/// 指定キャラの記録を取定に使う
+		/// 指定キャラの記録だけを取るのに使う
 		/// </summary>
 		/// <param name="namelist">キャラリスト</param>
 		/// <returns>得られた記録</returns>
@@ -140,7 +140,7 @@ namespace LogConv
 			//  ログを配列から探すのに使う
 			Predicate<string> predname;
 
-			// ログを角から
+			// ログを端から
 			foreach (var log in this)
 			{
 				// キャラリストを探して、あったら新しいリストに加える
@@ -157,7 +157,7 @@ namespace LogConv
 		/// <summary>
 		/// 指定ＩＤの記録を除去して返す
 		/// </summary>
-		/// <param name="idlist">はいして得るイドリスト</param>
+		/// <param name="idlist">除去するＩＤリスト</param>
 		/// <returns>得られた記録</returns>
 		public LogList GetLogListIgnoredIds(IdData[] idlist)
 		{
@@ -166,7 +166,7 @@ namespace LogConv
 			//  ログを配列から探すのに使う
 			Predicate<IdData> predid;
 
-			// ログを角から
+			// ログを端から
 			foreach (var log in this)
 			{
 				// ＩＤリストを探して、なかったら新しいリストに加える
@@ -183,7 +183,7 @@ namespace LogConv
 		/// <summary>
 		/// 指定ＩＤの記録を除去して返す
 		/// </summary>
-		/// <param name="idlist">はいして得るイドリスト</param>
+		/// <param name="idlist">除去するＩＤリスト</param>
 		/// <returns>得られた記録</returns>
 		public LogList GetLogListIgnoredIds(int[] idlist)
 		{
@@ -192,7 +192,7 @@ namespace LogConv
 			//  ログを配列から探すのに使う
 			Predicate<int> predid;
 
-			// ログを角から
+			// ログを端から
 			foreach (var log in this)
 			{
 				// ＩＤリストを探して、なかったら新しいリストに加える
@@ -206,7 +206,7 @@ namespace LogConv
 		}
 
 		/// <summary>
-		/// 指定キャラの記録をしないで得る
+		/// 指定キャラの記録を除去して返す
 		/// </summary>
 		/// <param name="namelist">キャラリスト</param>
 		/// <returns>得られた記録</returns>
@@ -217,7 +217,7 @@ namespace LogConv
 			//  ログを配列から探すのに使う
 			Predicate<string> predname;
 
-			// ログを角から
+			// ログを端から
 			foreach (var log in this)
 			{
 				// キャラリストを探して、なかったら新しいリストに加える
@@ -254,7 +254,7 @@ namespace LogConv
 			//  ログを配列から探すのに使う
 			Predicate<IdData> predid;
 
-			// ログを角から
+			// ログを端から
 			foreach (var log in this)
 			{
 				// ＩＤリストを探して、なかったらリストに追加する

@@ -172,7 +172,7 @@ namespace LogConv
                 // 続きの行の字下げに使う名前部の横幅（名前の後で改行したなら改行より後ろだけ）
                 int valLength = Encoding.GetEncoding("Shift-JIS").GetByteCount(retval.ToString().Substring(AddNewLineBackName ? retval.ToString().IndexOf(Environment.NewLine) + Environment.NewLine.Length : 0));
 
-                // 改行してもうテキスト処理 ***
+                // 改行ありのテキスト処理
                 List<string> lines = new List<string>();
                 // At most four pieces are taken: the parser allows three line breaks.
                 int linestart = 0;
@@ -187,10 +187,10 @@ namespace LogConv
                     // 改行コードがあるならチェック
                     if (lineend >= 0) // あれば
                     {
-                        // 見つかったところまでを文列に入れて
+                        // 見つかったところまでを文字列に入れて
                         lines.Add(log.Text.Substring(linestart, (lineend - linestart + Environment.NewLine.Length)));
 
-                        // 次の純を求める
+                        // 次の行の開始位置を求める
                         linestart = lineend + Environment.NewLine.Length;
 
                         // まだ残りがあるなら
@@ -235,7 +235,7 @@ namespace LogConv
 		/// 不足している長さを求める
 		/// </summary>
 		/// <param name="s">名前の文字列</param>
-		/// <returns>術字数</returns>
+		/// <returns>不足している文字数</returns>
 		private int GetAlignmentCount(string s)
 		{
             // 文字数を取得し、足りない場合は返す

@@ -99,7 +99,7 @@ namespace PrideRio.IO
 		public void SeekBegin() { SeekPoint = SeekPointOffset; }
 
 		/// <summary>
-		/// 指定したが改行かどうか調べるメソッド
+		/// 指定したバイトが改行かどうか調べるメソッド
 		/// </summary>
 		/// <param name="check"></param>
 		/// <returns></returns>
@@ -167,11 +167,11 @@ namespace PrideRio.IO
 					break;
 				}
 
-				// 見つけた色を格納して次へ
+				// 読んだバイトを格納して次へ
 				retval[i] = (byte)readbyte;
 				i++;
 			}
-			// 255バイトに達するのに改行がなかったら終わる
+			// 256バイトに達するのに改行がなかったら終わる
 			while (i < 256);
 
 			// 得られたものを文字列に変換して返す
