@@ -170,7 +170,8 @@ namespace LogConv
             else
             {
                 // 続きの行の字下げに使う名前部の横幅（名前の後で改行したなら改行より後ろだけ）
-                int valLength = Encoding.GetEncoding("Shift-JIS").GetByteCount(retval.ToString().Substring(AddNewLineBackName ? retval.ToString().IndexOf(Environment.NewLine) + Environment.NewLine.Length : 0));
+                string namepart = retval.ToString();
+                int valLength = Encoding.GetEncoding("Shift-JIS").GetByteCount(AddNewLineBackName ? namepart.Substring(namepart.IndexOf(Environment.NewLine) + Environment.NewLine.Length) : namepart);
 
                 // 改行ありのテキスト処理
                 List<string> lines = new List<string>();
